@@ -466,9 +466,8 @@ namespace FenteVel
                  
                     
 
-                // This check is separate from the branches above, so it also runs on a draw that
-                // already ended the game.
-                if (numCards == 5)
+                // The fifth card wins for the player only when none of the checks above ended the game.
+                if (numCards == 5 && endOfGame == false)
                 {
                     txtDealer.Text = "You won!  I ran out of hits so you automatically win!";
                     cmdHit.IsEnabled = false;
@@ -480,6 +479,9 @@ namespace FenteVel
 
 
             }
+
+            txtLost.Text = "Games lost:  " + numLosses;
+            txtWon.Text = "Games won:  " + numWins;
         }
 
         /// <summary>

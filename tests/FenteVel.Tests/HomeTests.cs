@@ -103,6 +103,16 @@ namespace FenteVel.Tests
         }
 
         [Fact]
+        public void DealerTwentyOneOnTheFifthCardIsOneLossShownAtOnce()
+        {
+            Deal(new byte[] { 2, 3 }, new byte[] { 10, 9 }, 4, 5, 7);
+            Click("cmdStand");
+            Assert.Equal("You lost!  I got 21!", Text("txtDealer"));
+            Assert.Equal("Games lost:  1", Text("txtLost"));
+            Assert.Equal("Games won:  0", Text("txtWon"));
+        }
+
+        [Fact]
         public void ThreeDecksBuildADeckOf156Cards()
         {
             Click("buttonThreeDecks");
