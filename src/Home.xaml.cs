@@ -246,8 +246,8 @@ namespace FenteVel
             Random r1 = new Random();
             int textOption = 0;
 
-            // Next(0, 9) returns 0 to 8, so this picks one of nine values.
-            textOption = r1.Next(0, 9);
+            // Next(0, 11) returns 0 to 10, so every numbered remark below can be picked.
+            textOption = r1.Next(0, 11);
 
             if (textOption == 0)//^_^
             {
