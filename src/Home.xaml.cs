@@ -249,6 +249,8 @@ namespace FenteVel
             // Next(0, 11) returns 0 to 10, so every numbered remark below can be picked.
             textOption = r1.Next(0, 11);
 
+            // The dealer remarks only while "Dealer talks during the game" is checked.
+            if (checkBox1.IsChecked == true)
             if (textOption == 0)//^_^
             {
                 txtDealer.Text = "^_^";

@@ -130,6 +130,16 @@ namespace FenteVel.Tests
             Assert.False(Find<RadioButton>("radioButton1").IsChecked);
         }
 
+        [Fact]
+        public void SilentDealerMakesNoRemarkOnHit()
+        {
+            Click("checkBox1");
+            Deal(new byte[] { 10, 10 }, new byte[] { 2, 2 }, 2);
+            Click("cmdHit");
+            Assert.Equal("Hey babe!  Think you can beat the house?  ^_^", Text("txtDealer"));
+            Assert.Equal("Number of times the dealer winked at you:  1", Text("txtWinks"));
+        }
+
         [Theory]
         [InlineData(new byte[] { 1, 5 }, 5, "You won!  You got 21!")]
         [InlineData(new byte[] { 1, 9 }, 5, null)]
