@@ -1,7 +1,9 @@
 // Stand-in for Silverlight's System.Windows: the application, its start and the element base classes.
 // No layout or drawing: elements hold their state, and LoadComponent reads a page's XAML into them.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -91,23 +93,24 @@ namespace System.Windows
 
         public object FindName(string name)
         {
+            return PageElements().OfType<FrameworkElement>().FirstOrDefault(element => element.Name == name);
+        }
+
+        /// <summary>Every element of the page that holds this one, parents first.</summary>
+        internal IEnumerable<DependencyObject> PageElements()
+        {
             FrameworkElement root = this;
             while (root.Parent != null)
                 root = (FrameworkElement)root.Parent;
-            return Find(root, name);
+            return Below(root);
         }
 
-        private static FrameworkElement Find(DependencyObject element, string name)
+        private static IEnumerable<DependencyObject> Below(DependencyObject element)
         {
-            if (element is FrameworkElement named && named.Name == name)
-                return named;
+            yield return element;
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
-            {
-                FrameworkElement found = Find(VisualTreeHelper.GetChild(element, i), name);
-                if (found != null)
-                    return found;
-            }
-            return null;
+                foreach (DependencyObject below in Below(VisualTreeHelper.GetChild(element, i)))
+                    yield return below;
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for Silverlight's controls (System.Windows.Controls and its Primitives): the elements that
 // Home.xaml names, with the state the page reads and the clicks the host and tests make.
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 
@@ -57,19 +58,10 @@ namespace System.Windows.Controls
         /// <summary>Checks this button and unchecks the others of its group on the same page.</summary>
         protected override void OnToggle()
         {
-            DependencyObject page = this;
-            while (((FrameworkElement)page).Parent != null)
-                page = ((FrameworkElement)page).Parent;
-            UncheckGroup(page);
+            foreach (RadioButton other in PageElements().OfType<RadioButton>())
+                if (other != this && other.GroupName == GroupName)
+                    other.IsChecked = false;
             IsChecked = true;
-        }
-
-        private void UncheckGroup(DependencyObject element)
-        {
-            if (element is RadioButton other && other != this && other.GroupName == GroupName)
-                other.IsChecked = false;
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
-                UncheckGroup(VisualTreeHelper.GetChild(element, i));
         }
     }
 }
