@@ -439,7 +439,7 @@ namespace FenteVel
                     imgDealerCard5.Source = bi;
 
                  // The checks run in order: dealer 21, then dealer bust on the aces-as-one total,
-                 // then dealer higher.
+                 // then dealer higher, where each hand counts its aces as 11 only while that stays 21 or under.
                  if ((calculateDealerHandWithAcesEqualToEleven() == 21) || (calculateDealerHandWithAcesEqualToOne() == 21))
                 {
                     txtDealer.Text = "You lost!  I got 21!";
@@ -456,8 +456,8 @@ namespace FenteVel
                      numWins += 1;
                      endOfGame = true;
                  }
-                 else if ((calculateDealerHandWithAcesEqualToEleven() > calculatePlayerHandWithAcesEqualToEleven()) &&
-                     calculateDealerHandWithAcesEqualToEleven() > calculatePlayerHandWithAcesEqualToOne())
+                 else if ((calculateDealerHandWithAcesEqualToEleven() <= 21 ? calculateDealerHandWithAcesEqualToEleven() : calculateDealerHandWithAcesEqualToOne()) >
+                     (calculatePlayerHandWithAcesEqualToEleven() <= 21 ? calculatePlayerHandWithAcesEqualToEleven() : calculatePlayerHandWithAcesEqualToOne()))
                  {
                      txtDealer.Text = "You lost!  I got a greater number then you!";
                      cmdHit.IsEnabled = false;

@@ -112,6 +112,16 @@ namespace FenteVel.Tests
             Assert.Equal("Games won:  0", Text("txtWon"));
         }
 
+        [Theory]
+        [InlineData(new byte[] { 1, 5 }, new byte[] { 10, 8 }, 9, "You won!  I busted!")]
+        [InlineData(new byte[] { 10, 8 }, new byte[] { 1, 5, 9 }, 2, "You lost!  I got a greater number then you!")]
+        public void StandComparesAnAceAsOneWhenElevenBusts(byte[] dealer, byte[] player, byte drawn, string result)
+        {
+            Deal(dealer, player, drawn, 10);
+            Click("cmdStand");
+            Assert.Equal(result, Text("txtDealer"));
+        }
+
         [Fact]
         public void ThreeDecksBuildADeckOf156Cards()
         {
